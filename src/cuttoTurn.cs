@@ -1,0 +1,27 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+
+[Serializable]
+public class cuttoTurn : MonoBehaviour
+{
+    public GameObject hinder;
+    public GameObject player;
+    public int addSpeed = 2;
+    public float xRo = 15;
+    public float y = 180f;
+    public float z;
+    public float smooth = 3f;
+
+    public virtual void Update()
+    {
+        // Runs every frame while hinder is loose, so speed is set again each frame and the player
+        // keeps turning toward the target.
+        if (!hinder.GetComponent<Rigidbody>().isKinematic)
+        {
+            ((Rigidbody)player.transform.GetComponent(typeof(Rigidbody))).rotation = Quaternion.Slerp(player.transform.rotation, Quaternion.Euler(xRo, y, z), Time.deltaTime * smooth);
+            ((cameramover)player.GetComponent(typeof(cameramover))).speed = addSpeed;
+            ((deactivate)GetComponent(typeof(deactivate))).enabled = true;
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+
+[Serializable]
+public class energyPick : MonoBehaviour
+{
+    public AudioClip pickupSound;
+    public Transform player;
+    public GameObject torch;
+
+    public virtual void Start()
+    {
+    }
+
+    public virtual void OnTriggerEnter(Collider col)
+    {
+        if (col.tag == "Player")
+        {
+            AudioSource.PlayClipAtPoint(pickupSound, transform.position);
+            // This adds to ScoreSystem, not playerMenu, which the other pickups use.
+            ScoreSystem.myScore += 40;
+            // Destroy is deferred to the end of the frame, so the torch line below still runs.
+            Destroy(gameObject);
+            torch.SetActive(true);
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang;
+
+[Serializable]
+public class headlessForSecond : MonoBehaviour
+{
+    public virtual void Update()
+    {
+        // A new coroutine starts every frame, so many timers can be pending; the first one to
+        // finish disables the object.
+        StartCoroutine(Headless());
+    }
+
+    public virtual IEnumerator Headless()
+    {
+        bool isVisible = true;
+        // Only counts while a camera sees the renderer; offscreen objects are never hidden this
+        // way.
+        if (gameObject.GetComponent<Renderer>().isVisible == isVisible)
+        {
+            yield return new WaitForSeconds(1);
+            gameObject.SetActive(false);
+        }
+    }
+}

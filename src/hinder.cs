@@ -1,0 +1,40 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+
+[Serializable]
+public class hinder : MonoBehaviour
+{
+    public GameObject ay;
+    public GameObject player;
+    public int addSpeed;
+    public int monkey;
+
+    public virtual void Update()
+    {
+        if (!ay.GetComponent<Rigidbody>().isKinematic)
+        {
+            // Once ay is loose, the speed is set to addSpeed one time and self-deactivation
+            // begins.
+            addSpeedtrigger();
+            ((deactivate)GetComponent(typeof(deactivate))).enabled = true;
+        }
+    }
+
+    public virtual void OnTriggerEnter(Collider other)
+    {
+        bool isKinematic = true;
+        // Touching the player while ay is still fixed in place stops the camera; cutting ay first
+        // lets the player through.
+        if (ay.GetComponent<Rigidbody>().isKinematic == isKinematic && other.collider == player.collider) ((cameramover)player.GetComponent(typeof(cameramover))).speed = 0;
+    }
+
+    public virtual void addSpeedtrigger()
+    {
+        if (monkey == 0)
+        {
+            ((cameramover)player.GetComponent(typeof(cameramover))).speed = addSpeed;
+            monkey = 1;
+        }
+    }
+}

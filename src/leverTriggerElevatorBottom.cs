@@ -1,0 +1,29 @@
+using System;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class leverTriggerElevatorBottom : UnityEngine.MonoBehaviour
+{
+    public UnityEngine.GameObject player;
+
+    public int bottom;
+
+    public int speedOfExit;
+
+    public leverTriggerElevatorBottom()
+    {
+        this.speedOfExit = 3;
+    }
+
+    /// <summary>
+    /// On the player's arrival, vertical movement stops and forward speed returns, 3 by default.
+    /// </summary>
+    public virtual void OnTriggerEnter(UnityEngine.Collider other)
+    {
+        if (other.tag == "Player")
+        {
+            ((cameramover)this.player.GetComponent(typeof(cameramover))).up = 0;
+            ((cameramover)this.player.GetComponent(typeof(cameramover))).speed = this.speedOfExit;
+        }
+    }
+}

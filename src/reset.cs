@@ -1,0 +1,13 @@
+using System;
+using Boo.Lang.Runtime;
+
+/// <summary>
+/// Has no fields or callbacks, so adding it changes nothing at runtime.
+/// </summary>
+[Serializable]
+public class reset : UnityEngine.MonoBehaviour
+{
+    public reset()
+    {
+    }
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Collections;
+using Boo.Lang.Runtime;
+
+/// <summary>
+/// A piece that awards 95 points once after it tips past 180 degrees, then removes itself.
+/// </summary>
+[Serializable]
+public class superScore : UnityEngine.MonoBehaviour
+{
+    private bool monkey;
+
+    public UnityEngine.GUIText GUIScore;
+
+    private int spin;
+
+    public int oriSpinX;
+
+    public int oriSpinZ;
+
+    public int resultSpinX;
+
+    public int resultSpinZ;
+
+    public superScore()
+    {
+        this.spin = 180;
+    }
+
+    public virtual void Start()
+    {
+        this.monkey = true;
+        // Worked numbers: a start x of 10 gives resultSpinX 190.
+        this.oriSpinX = (int)this.transform.rotation.eulerAngles.x;
+        this.oriSpinZ = (int)this.transform.rotation.eulerAngles.z;
+        this.resultSpinX = this.oriSpinX + this.spin;
+        this.resultSpinZ = this.oriSpinZ + this.spin;
+    }
+
+    public virtual void Update()
+    {
+        // eulerAngles reads back in 0 to 360, so this returns while both x and z stay under 180.
+        if (!(this.transform.rotation.eulerAngles.x >= 180))
+        {
+            if (!(this.transform.rotation.eulerAngles.x < -180))
+            {
+                if (!(this.transform.rotation.eulerAngles.z >= 180))
+                {
+                    if (this.transform.rotation.eulerAngles.z >= -180)
+                    {
+                        return;
+                    }
+                }
+            }
+        }
+        // Latch so the score and popup happen once; the object is destroyed 2 seconds later.
+        if (this.monkey)
+        {
+            this.monkey = false;
+            playerMenu.myScore += 95;
+            // GUIText uses viewport coordinates (0 to 1), so the world position is converted.
+            UnityEngine.Object.Instantiate(this.GUIScore, UnityEngine.Camera.main.WorldToViewportPoint(this.gameObject.transform.position), UnityEngine.Quaternion.identity);
+            this.StartCoroutine(this.endObject());
+        }
+    }
+
+    public virtual IEnumerator endObject()
+    {
+        yield return new UnityEngine.WaitForSeconds((float)2);
+        UnityEngine.Object.Destroy(this.gameObject);
+    }
+}
