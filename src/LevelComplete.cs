@@ -144,8 +144,8 @@ public class LevelComplete : MonoBehaviour {
 			{
 				blueF.SetActive (true);
 				
-				ball.renderer.material.SetColor("_TintColor",new Color(0,0.33f, 0.33f,1));
-				playerz.audio.Play();
+				ball.GetComponent<Renderer>().material.SetColor("_TintColor",new Color(0,0.33f, 0.33f,1));
+				playerz.GetComponent<AudioSource>().Play();
 				xForce = 4;
 				yForce = 4;
 				zForce = 4;
@@ -155,8 +155,8 @@ public class LevelComplete : MonoBehaviour {
 			else if(onecolorchange2==0 && playerMenu.totalS > yellow && playerMenu.totalS < orange)
 			{
 				yellowF.SetActive (true);
-				ball.renderer.material.SetColor("_TintColor",Color.yellow);
-				playerz.audio.Play();
+				ball.GetComponent<Renderer>().material.SetColor("_TintColor",Color.yellow);
+				playerz.GetComponent<AudioSource>().Play();
 				xForce = 5;
 				yForce = 5;
 				zForce = 5;
@@ -166,8 +166,8 @@ public class LevelComplete : MonoBehaviour {
 			else if(onecolorchange3==0 && playerMenu.totalS > orange && playerMenu.totalS < red)
 			{
 				orangeF.SetActive (true);
-				ball.renderer.material.SetColor("_TintColor",new Color(0.93f, 0.5f, 0f, 1));
-				playerz.audio.Play();
+				ball.GetComponent<Renderer>().material.SetColor("_TintColor",new Color(0.93f, 0.5f, 0f, 1));
+				playerz.GetComponent<AudioSource>().Play();
 				xForce = 6;
 				yForce = 6;
 				zForce = 6;
@@ -177,8 +177,8 @@ public class LevelComplete : MonoBehaviour {
 			else if(onecolorchange4==0 && playerMenu.totalS > red)
 			{
 				redF.SetActive (true);
-				ball.renderer.material.SetColor("_TintColor",new Color(0.27f, 0f, 0f, 1));
-				playerz.audio.Play();
+				ball.GetComponent<Renderer>().material.SetColor("_TintColor",new Color(0.27f, 0f, 0f, 1));
+				playerz.GetComponent<AudioSource>().Play();
 				// Top tier doubles the starting force of 3 on each axis to 8.
 				xForce = 8;
 				yForce = 8;

@@ -28,7 +28,7 @@ public class cameramover : MonoBehaviour
                 break;
             case 2:
                 soundtrack1.SetActive(true);
-                soundtrack1.audio.time = 56;
+                soundtrack1.GetComponent<AudioSource>().time = 56;
                 break;
         }
     }

@@ -18,8 +18,7 @@ public class energyPick : MonoBehaviour
         if (col.tag == "Player")
         {
             AudioSource.PlayClipAtPoint(pickupSound, transform.position);
-            // This adds to ScoreSystem, not playerMenu, which the other pickups use.
-            ScoreSystem.myScore += 40;
+            playerMenu.myScore += 40;
             // Destroy is deferred to the end of the frame, so the torch line below still runs.
             Destroy(gameObject);
             torch.SetActive(true);

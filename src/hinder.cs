@@ -26,7 +26,7 @@ public class hinder : MonoBehaviour
         bool isKinematic = true;
         // Touching the player while ay is still fixed in place stops the camera; cutting ay first
         // lets the player through.
-        if (ay.GetComponent<Rigidbody>().isKinematic == isKinematic && other.collider == player.collider) ((cameramover)player.GetComponent(typeof(cameramover))).speed = 0;
+        if (ay.GetComponent<Rigidbody>().isKinematic == isKinematic && other.GetComponent<Collider>() == player.GetComponent<Collider>()) ((cameramover)player.GetComponent(typeof(cameramover))).speed = 0;
     }
 
     public virtual void addSpeedtrigger()

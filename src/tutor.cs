@@ -46,8 +46,8 @@ public class tutor : MonoBehaviour
 	{
 		// Either cut object turning non-kinematic or solid counts as cut. The check keeps passing
 		// every frame afterwards, so speed is reset repeatedly.
-		if( objectCut.rigidbody.isKinematic==false || objectCut.collider.isTrigger==false
-			|| objectCut2.rigidbody.isKinematic==false || objectCut2.collider.isTrigger==false)
+		if( objectCut.GetComponent<Rigidbody>().isKinematic==false || objectCut.GetComponent<Collider>().isTrigger==false
+			|| objectCut2.GetComponent<Rigidbody>().isKinematic==false || objectCut2.GetComponent<Collider>().isTrigger==false)
 		{
 			(player.GetComponent(typeof(cameramover))as cameramover).speed = speedcrate;
 			Swipe.SetActive(false);
