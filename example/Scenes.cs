@@ -337,7 +337,7 @@ public static class Scenes
 		body.materials = new[] { new Material(), new Material(), new Material(), new Material() };
 		var near = enemy.AddComponent<nearZ>();
 		near.other = player.transform;
-		near.range = 6;
+		near.range = 8;
 		near.sound = Clip("growl");
 		var death = enemy.AddComponent<Damage>();
 		death.RawBlood = blood;
