@@ -428,6 +428,9 @@ public static class Scenes
 
 		var hazard = Trigger("Spikes", 20, x: 6).AddComponent<DeathEffect>();
 		hazard.RawBlood = blood;
-		Trigger("NextLevelGate", 20, x: -6).AddComponent<LevelTrigger>().number = n + 1;
+		// Off the path, where no cut piece flying at the base force can reach it: any collider loads the next level.
+		var next = Obj("NextLevelGate", x: 9, y: 3, z: 19);
+		next.AddComponent<BoxCollider>().isTrigger = true;
+		next.AddComponent<LevelTrigger>().number = n + 1;
 	}
 }

@@ -176,10 +176,34 @@ public class LevelTests : Job
 		Engine.Run(1);
 		Assert.Equal((3, 0), ((int)mover.speed, mover.up));
 		Assert.True(player.transform.position.y < -0.9f && Find("ElevatorDoor").transform.position.z < 50);
-		player.transform.position = new Vector3(-6, 0, 20);
+		player.transform.position = new Vector3(9, 3, 19);
 		Engine.Step();
 		Engine.Step();
 		Assert.Equal("Level2", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void GateRockAndSlopeTriggersActOnThePlayersEntry ()
+	{
+		Level();
+		Engine.Run(1.2f);
+		Assert.False(Shown("Headless"));
+		player.transform.position = new Vector3(0, 0, 39.1f);
+		Engine.Step();
+		Assert.True(Heard("Play gate 1") && Find("GateDoor").transform.position.y > 5);
+		player.transform.position = new Vector3(0, 0, 44.1f);
+		mover.speed = 1;
+		Engine.Step();
+		Assert.Equal(3, mover.speed);
+		float rock = Find("Rock").transform.position.z;
+		Engine.Run(0.5f);
+		Assert.True(Find("Rock").transform.position.z > rock);
+		player.transform.position = new Vector3(0, 0, 46.1f);
+		mover.speed = 1;
+		Engine.Step();
+		Assert.Equal(3, mover.speed);
+		Engine.Run(1.2f);
+		Assert.False(Shown("RockFall") || Shown("Down"));
 	}
 
 	[Fact]

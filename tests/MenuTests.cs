@@ -41,6 +41,8 @@ public class MenuTests : Job
 	[Fact]
 	public void DrawnStartMenuButtonsAreClickedWhereTheyAreDrawn ()
 	{
+		var drawn = Find<StartMenuGUI>("DrawnMenu");
+		Assert.Same(drawn.backDrop, drawn.backgroundStyle.normal.background);
 		var loading = Find("Loading");
 		Tap(380, 160 + 90 + 35);
 		Assert.Equal("Achievements", Application.loadedLevelName);

@@ -6,7 +6,7 @@ namespace UnityEngine
 	public struct Vector2
 	{
 		public float x, y;
-		public Vector2 (float x, float y) { this.x = x; this.y = y; }
+		internal Vector2 (float x, float y) { this.x = x; this.y = y; }
 		public static Vector2 zero => new Vector2(0, 0);
 	}
 
@@ -14,31 +14,28 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3 (float x, float y, float z = 0) { this.x = x; this.y = y; this.z = z; }
-		public static Vector3 zero => new Vector3(0, 0, 0);
-		public static Vector3 one => new Vector3(1, 1, 1);
+		internal static Vector3 zero => new Vector3(0, 0, 0);
 		public static Vector3 up => new Vector3(0, 1, 0);
 		public static Vector3 down => new Vector3(0, -1, 0);
-		public static Vector3 forward => new Vector3(0, 0, 1);
+		internal static Vector3 forward => new Vector3(0, 0, 1);
 		public float sqrMagnitude => x * x + y * y + z * z;
-		public float magnitude => MathF.Sqrt(sqrMagnitude);
-		public Vector3 normalized => magnitude > 1e-5f ? this / magnitude : zero;
+		internal float magnitude => MathF.Sqrt(sqrMagnitude);
+		internal Vector3 normalized => magnitude > 1e-5f ? this / magnitude : zero;
 		public static Vector3 operator + (Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator - (Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-		public static Vector3 operator - (Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
 		public static Vector3 operator * (Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
 		public static Vector3 operator * (float d, Vector3 a) => a * d;
 		public static Vector3 operator / (Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
 		public static float Distance (Vector3 a, Vector3 b) => (a - b).magnitude;
 		public static Vector3 Lerp (Vector3 a, Vector3 b, float t) => a + (b - a) * Mathf.Clamp01(t);
-		public static float Dot (Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
-		public static Vector3 Cross (Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
-		public override string ToString () => $"({x:0.##}, {y:0.##}, {z:0.##})";
+		internal static float Dot (Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
+		internal static Vector3 Cross (Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 	}
 
 	public struct Quaternion
 	{
 		public float x, y, z, w;
-		public Quaternion (float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+		internal Quaternion (float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 		public static Quaternion identity => new Quaternion(0, 0, 0, 1);
 
 		static Quaternion Axis (Vector3 axis, float degrees)
@@ -146,7 +143,7 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public const float Deg2Rad = MathF.PI / 180, Rad2Deg = 180 / MathF.PI;
+		internal const float Deg2Rad = MathF.PI / 180, Rad2Deg = 180 / MathF.PI;
 		public static int RoundToInt (float f) => (int)MathF.Round(f);
 		internal static float Clamp (float v, float min, float max) => v < min ? min : v > max ? max : v;
 		internal static float Clamp01 (float v) => Clamp(v, 0, 1);

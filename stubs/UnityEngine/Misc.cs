@@ -32,7 +32,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum CameraClearFlags { Skybox, SolidColor }
+	public enum CameraClearFlags { SolidColor }
 
 	public class Camera : Behaviour
 	{

@@ -10,11 +10,10 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool isTrigger;
-		public bool enabled = true;
 		internal Vector3 boxCenter, boxSize = new Vector3(1, 1, 1);
 		internal Vector3 Min => transform.position + boxCenter - boxSize / 2;
 		internal Vector3 Max => transform.position + boxCenter + boxSize / 2;
-		internal bool Live => enabled && !destroyed && gameObject.active && !gameObject.destroyed;
+		internal bool Live => !destroyed && gameObject.active && !gameObject.destroyed;
 		internal bool Moves => GetComponent<Rigidbody>() != null || GetComponent<CharacterController>() != null;
 
 		internal bool Overlaps (Collider o) =>
@@ -56,7 +55,8 @@ namespace UnityEngine
 
 	public struct Ray
 	{
-		public Vector3 origin, direction;
+		internal Vector3 origin;
+		public Vector3 direction;
 	}
 
 	public struct RaycastHit
