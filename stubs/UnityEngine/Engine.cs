@@ -73,7 +73,7 @@ namespace UnityEngine
 				s.Send("Awake");
 				s.Send("Main");
 			}
-			foreach (var s in Scripts().Where(s => s.enabled && !s.started))
+			foreach (var s in Scripts().Where(s => s.awoken && s.enabled && !s.started))
 			{
 				s.started = true;
 				s.Send("Start");
