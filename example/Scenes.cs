@@ -192,8 +192,9 @@ public static class Scenes
 	static void Course (int n)
 	{
 		var blood = Obj("Blood", false);
-		var floor = Obj("Floor", tag: "Concrete", y: -3, z: 50);
-		floor.AddComponent<BoxCollider>().size = new Vector3(10, 1, 200);
+		string[] floors = { "Concrete", "Wood", "Water", "Flooring", "Crawl" };
+		for (int k = 0; k < 5; k++)
+			Obj(floors[k] + "Floor", tag: floors[k], y: -3, z: k < 4 ? 12 * k + 6 : 98).AddComponent<BoxCollider>().size = new Vector3(10, 1, k < 4 ? 12 : 100);
 		Sound(Obj("Music", tag: "Music"), "music loop").gameObject.AddComponent<volumeSound>();
 		Obj("PauseButton", tag: "Pause");
 		Obj("MusicSlider", tag: "MusicSlider").AddComponent<Slider>().gameObject.AddComponent<controlMusic>();

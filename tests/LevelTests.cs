@@ -47,6 +47,10 @@ public class LevelTests : Job
 		int steps = Engine.Log.FindAll(l => l == "Play concrete step 0.5").Count;
 		Engine.Run(1);
 		Assert.Equal(steps, Engine.Log.FindAll(l => l == "Play concrete step 0.5").Count);
+		mover.speed = 3;
+		player.transform.position = new Vector3(0, 0, 13);
+		Engine.Run(1);
+		Assert.True(Heard("Play wood step 0.5"));
 	}
 
 	[Fact]
