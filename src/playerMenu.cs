@@ -60,6 +60,11 @@ public class playerMenu : UnityEngine.MonoBehaviour
 
     public int timeendedformusic1;
 
+    /// <summary>
+    /// Found at Start while still active: once hidden, FindGameObjectWithTag no longer finds it.
+    /// </summary>
+    private UnityEngine.GameObject musicSlider;
+
     public playerMenu()
     {
         this.IncreaseTime = true;
@@ -77,6 +82,7 @@ public class playerMenu : UnityEngine.MonoBehaviour
         playerMenu.myScore = 0;
         playerMenu.myStars = 0;
         playerMenu.totalS = 0;
+        this.musicSlider = UnityEngine.GameObject.FindGameObjectWithTag("MusicSlider");
     }
 
     public virtual void Update()
@@ -135,15 +141,17 @@ public class playerMenu : UnityEngine.MonoBehaviour
                         UnityEngine.MonoBehaviour.print("Unpaused");
                         this.isPaused = false;
                         UnityEngine.Time.timeScale = 1;
+                        ((Sword)this.GetComponent(typeof(Sword))).enabled = true;
+                        this.musicSlider.SetActive(false);
                     }
                 }
             }
         }
-        // Sword is disabled while paused; ContinueButton enables it again.
+        // Sword is disabled while paused; unpausing by key or ContinueButton enables it again.
         if (this.isPaused == trueValue)
         {
             this.pauseMenu.SetActive(true);
-            UnityEngine.GameObject.FindGameObjectWithTag("MusicSlider").SetActive(true);
+            this.musicSlider.SetActive(true);
             ((Sword)this.GetComponent(typeof(Sword))).enabled = false;
         }
         if (!this.isPaused)
@@ -191,7 +199,7 @@ public class playerMenu : UnityEngine.MonoBehaviour
             UnityEngine.Time.timeScale = 1;
             this.isPaused = false;
             ((Sword)this.GetComponent(typeof(Sword))).enabled = true;
-            UnityEngine.GameObject.FindGameObjectWithTag("MusicSlider").SetActive(false);
+            this.musicSlider.SetActive(false);
         }
     }
 
