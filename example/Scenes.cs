@@ -295,6 +295,7 @@ public static class Scenes
 			star.signal = star.signal2 = star.signal3 = star.signal4 = board;
 			if (k == 0)
 			{
+				Trigger("StarsCollector", starAt[k]).AddComponent<StarsCollector>();
 				var rise = Obj("RisingCoin", y: 1, z: starAt[k]).AddComponent<coinEffect>();
 				rise.signal = rise.signal2 = rise.signal3 = rise.signal4 = board;
 				rise.height = 3;
@@ -429,8 +430,8 @@ public static class Scenes
 
 		var hazard = Trigger("Spikes", 20, x: 6).AddComponent<DeathEffect>();
 		hazard.RawBlood = blood;
-		// Off the path, where no cut piece flying at the base force can reach it: any collider loads the next level.
-		var next = Obj("NextLevelGate", x: 9, y: 3, z: 19);
+		// Off the path, where no cut piece flying at any power-up force can ever reach it: any collider loads the next level.
+		var next = Obj("NextLevelGate", x: 26, y: 2, z: 19);
 		next.AddComponent<BoxCollider>().isTrigger = true;
 		next.AddComponent<LevelTrigger>().number = n + 1;
 	}

@@ -134,6 +134,10 @@ public class LevelTests : Job
 		mover.speed = 0;
 		Engine.Run(2);
 		Assert.False(coin.activeSelf);
+		Assert.Equal(0, PlayerPrefs.GetInt("StarsLevel1"));
+		mover.speed = 3;
+		RunTo(20);
+		Assert.Equal(1, PlayerPrefs.GetInt("StarsLevel1"));
 		player.transform.position = new Vector3(0, 0, 35.2f);
 		Engine.Step();
 		Assert.Equal(30 + 273 + 40, playerMenu.myScore);
@@ -180,7 +184,7 @@ public class LevelTests : Job
 		Engine.Run(1);
 		Assert.Equal((3, 0), ((int)mover.speed, mover.up));
 		Assert.True(player.transform.position.y < -0.9f && Find("ElevatorDoor").transform.position.z < 50);
-		player.transform.position = new Vector3(9, 3, 19);
+		player.transform.position = new Vector3(26, 2, 19);
 		Engine.Step();
 		Engine.Step();
 		Assert.Equal("Level2", Application.loadedLevelName);
