@@ -22,6 +22,10 @@ public class superScore : UnityEngine.MonoBehaviour
 
     public int resultSpinZ;
 
+    private UnityEngine.Vector3 lastAngles;
+
+    private UnityEngine.Vector3 turned;
+
     public superScore()
     {
         this.spin = 180;
@@ -35,18 +39,24 @@ public class superScore : UnityEngine.MonoBehaviour
         this.oriSpinZ = (int)this.transform.rotation.eulerAngles.z;
         this.resultSpinX = this.oriSpinX + this.spin;
         this.resultSpinZ = this.oriSpinZ + this.spin;
+        this.lastAngles = this.transform.rotation.eulerAngles;
     }
 
     public virtual void Update()
     {
-        // eulerAngles reads back in 0 to 360, so this returns while both x and z stay under 180.
-        if (!(this.transform.rotation.eulerAngles.x >= 180))
+        // eulerAngles reads back in 0 to 360, so the turn since Start is summed frame by frame: a small
+        // backward tilt counts as -1, not 359. This returns while both x and z have turned less than 180.
+        UnityEngine.Vector3 angles = this.transform.rotation.eulerAngles;
+        this.turned.x += UnityEngine.Mathf.DeltaAngle(this.lastAngles.x, angles.x);
+        this.turned.z += UnityEngine.Mathf.DeltaAngle(this.lastAngles.z, angles.z);
+        this.lastAngles = angles;
+        if (!(this.turned.x >= 180))
         {
-            if (!(this.transform.rotation.eulerAngles.x < -180))
+            if (!(this.turned.x < -180))
             {
-                if (!(this.transform.rotation.eulerAngles.z >= 180))
+                if (!(this.turned.z >= 180))
                 {
-                    if (this.transform.rotation.eulerAngles.z >= -180)
+                    if (this.turned.z >= -180)
                     {
                         return;
                     }

@@ -149,10 +149,12 @@ public class LevelTests : Job
 	{
 		Level(z: 11);
 		Hold();
-		RunTo(13);
+		RunTo(11.6f);
 		Engine.MouseUp();
 		mover.speed = 0;
 		Engine.Step();
+		Assert.Equal(0, playerMenu.myScore);
+		Engine.Run(0.6f);
 		Assert.Equal(95, playerMenu.myScore);
 		Assert.True(Find("Door"));
 		Engine.Run(2.1f);

@@ -238,6 +238,9 @@ public class MenuTests : Job
 		PlayerPrefs.SetFloat("musicVolume", 0.5f);
 		Load(4);
 		Assert.Equal(0.7f, Find<AudioSource>("Music").volume, 3);
+		PlayerPrefs.SetFloat("musicVolume", 0);
+		Load(4);
+		Assert.Equal(0, Find<AudioSource>("Music").volume);
 		Find<controlMusic>("MusicSlider").MusicVolume(0.2f);
 		Assert.Equal(0.2f, PlayerPrefs.GetFloat("stVolume"));
 	}

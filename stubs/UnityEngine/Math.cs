@@ -147,6 +147,13 @@ namespace UnityEngine
 		public static int RoundToInt (float f) => (int)MathF.Round(f);
 		internal static float Clamp (float v, float min, float max) => v < min ? min : v > max ? max : v;
 		internal static float Clamp01 (float v) => Clamp(v, 0, 1);
+		/// <summary>The shortest turn from current to target, in degrees from -180 to 180.</summary>
+		public static float DeltaAngle (float current, float target)
+		{
+			float d = (target - current) % 360;
+			if (d < 0) d += 360;
+			return d > 180 ? d - 360 : d;
+		}
 	}
 
 	public static class Random
