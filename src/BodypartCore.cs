@@ -39,7 +39,7 @@ public class BodypartCore : MonoBehaviour
         {
             // The movement components are removed first so they stop driving the body before it
             // turns into free physics.
-            Destroy((CharacterController)complete.GetComponent(typeof(CharacterController)));
+            Destroy(complete.GetComponent<CharacterController>());
             Destroy(complete.GetComponent("MovementStateMachine4"));
             head.GetComponent<Rigidbody>().isKinematic = false;
             GetComponent<AudioSource>().Play();

@@ -31,7 +31,7 @@ public class BodypartHead : MonoBehaviour
     {
         if (ch == 1 && other.tag == "ball")
         {
-            Destroy((CharacterController)complete.GetComponent(typeof(CharacterController)));
+            Destroy(complete.GetComponent<CharacterController>());
             Destroy(complete.GetComponent("MovementStateMachine4"));
             gameObject.GetComponent<Rigidbody>().isKinematic = false;
             gameObject.GetComponent<Rigidbody>().AddForce(Random.Range(- LevelComplete.xForce, LevelComplete.xForce), Random.Range(- LevelComplete.yForce, LevelComplete.yForce), Random.Range(- LevelComplete.zForce, LevelComplete.zForce), ForceMode.Impulse);

@@ -68,7 +68,7 @@ public class Damage : MonoBehaviour
 		if (alphaDeath > 0) {
 
 			if (Application.loadedLevel != 4)
-				((testGPGMenu)GameObject.FindGameObjectWithTag ("interstitial").GetComponent (typeof(testGPGMenu))).bannerAction ();
+				GameObject.FindGameObjectWithTag ("interstitial").GetComponent<testGPGMenu>().bannerAction ();
 
 			yield return new WaitForSeconds (2);
 

@@ -21,7 +21,7 @@ public class FootSteps : MonoBehaviour {
 
 	public void Awake () {
 		//set values up
-		controller = (CharacterController) GetComponent(typeof(CharacterController));
+		controller = GetComponent<CharacterController>();
 	}
 
 	/// <summary>

@@ -216,9 +216,9 @@ public class LevelComplete : MonoBehaviour {
 		
 
 								
-						((playerMenu)col.GetComponent (typeof(playerMenu) )).IncreaseTime = false;
+						col.GetComponent<playerMenu>().IncreaseTime = false;
                      	
-                     		Destroy ((cameramover)col.GetComponent (typeof(cameramover) ));
+                     		Destroy (col.GetComponent<cameramover>());
 							levelComplete = 1;
 							inLevelComplete = 1;
 	
@@ -319,7 +319,7 @@ for(int i = 0; i < 5; i++)
 	 	levelScore18+ levelScore19+levelScore20+ levelScore21+levelScore22+ levelScore23+levelScore24+levelScore25+
 	 	levelScore26+ levelScore27+levelScore28;
 
-		PlayerPrefs.SetInt("CompleteTotal", (int)endScore);
+		PlayerPrefs.SetInt("CompleteTotal", endScore);
 
 
 			// Coins appear one by one, 0.1 s apart, up to the number of stars collected this run.

@@ -17,13 +17,13 @@ public class LevelSelection : MonoBehaviour {
 		isLoading = true;
 		loadingG.SetActive(true);
 		if(adSeen == 0)
-			((testGPGMenu)GameObject.FindGameObjectWithTag ("interstitial").GetComponent(typeof(testGPGMenu) )).bannerAction();
+			GameObject.FindGameObjectWithTag ("interstitial").GetComponent<testGPGMenu>().bannerAction();
 
 	}	
 
 	void Update () {
 		if (isLoading) {
-			if(((testGPGMenu)GameObject.FindGameObjectWithTag ("interstitial").GetComponent(typeof(testGPGMenu) )).closedInter >= 1)
+			if(GameObject.FindGameObjectWithTag ("interstitial").GetComponent<testGPGMenu>().closedInter >= 1)
 			{
 				adSeen ++;
 				Application.LoadLevel (lz);

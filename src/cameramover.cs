@@ -35,7 +35,7 @@ public class cameramover : MonoBehaviour
 
     public virtual void Update()
     {
-        ((Text)speedText.GetComponent(typeof(Text))).text = "Speed : " + speed + "X";
+        speedText.GetComponent<Text>().text = "Speed : " + speed + "X";
         // Forward motion scales with frame time, so speed is in units per second; a speed of 0
         // stops the camera.
         transform.Translate(0, 0, Time.deltaTime * speed);

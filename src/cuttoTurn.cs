@@ -19,9 +19,9 @@ public class cuttoTurn : MonoBehaviour
         // keeps turning toward the target.
         if (!hinder.GetComponent<Rigidbody>().isKinematic)
         {
-            ((Rigidbody)player.transform.GetComponent(typeof(Rigidbody))).rotation = Quaternion.Slerp(player.transform.rotation, Quaternion.Euler(xRo, y, z), Time.deltaTime * smooth);
-            ((cameramover)player.GetComponent(typeof(cameramover))).speed = addSpeed;
-            ((deactivate)GetComponent(typeof(deactivate))).enabled = true;
+            player.transform.GetComponent<Rigidbody>().rotation = Quaternion.Slerp(player.transform.rotation, Quaternion.Euler(xRo, y, z), Time.deltaTime * smooth);
+            player.GetComponent<cameramover>().speed = addSpeed;
+            GetComponent<deactivate>().enabled = true;
         }
     }
 }

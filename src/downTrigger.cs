@@ -17,7 +17,7 @@ public class DownTrigger : MonoBehaviour
     {
         // Keeps easing the player's rotation toward the target every frame after triggering; a
         // factor of deltaTime*30 reaches it within a few frames at 30 fps.
-        if (monkey != 0) ((Rigidbody)player.transform.GetComponent(typeof(Rigidbody))).rotation = Quaternion.Lerp(player.transform.rotation, Quaternion.Euler(xRo, y, z), Time.deltaTime * 30);
+        if (monkey != 0) player.transform.GetComponent<Rigidbody>().rotation = Quaternion.Lerp(player.transform.rotation, Quaternion.Euler(xRo, y, z), Time.deltaTime * 30);
     }
 
     public virtual void OnTriggerEnter(Collider col)
@@ -25,8 +25,8 @@ public class DownTrigger : MonoBehaviour
         if (col.tag == "Player")
         {
             monkey = 1;
-            ((cameramover)col.GetComponent(typeof(cameramover))).speed = camerSpeed;
-            ((deactivate)GetComponent(typeof(deactivate))).enabled = true;
+            col.GetComponent<cameramover>().speed = camerSpeed;
+            GetComponent<deactivate>().enabled = true;
         }
     }
 }

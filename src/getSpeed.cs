@@ -27,7 +27,7 @@ public class getSpeed : MonoBehaviour
         if (!signal.GetComponent<Rigidbody>().isKinematic || !signal2.GetComponent<Rigidbody>().isKinematic || !signal3.GetComponent<Rigidbody>().isKinematic || !signal4.GetComponent<Rigidbody>().isKinematic)
         {
             addSpeedtrigger();
-            ((deactivate)GetComponent(typeof(deactivate))).enabled = true;
+            GetComponent<deactivate>().enabled = true;
         }
     }
 
@@ -37,7 +37,7 @@ public class getSpeed : MonoBehaviour
         // every frame.
         if (monkey == 0)
         {
-            ((cameramover)player.GetComponent(typeof(cameramover))).speed = addSpeed;
+            player.GetComponent<cameramover>().speed = addSpeed;
             AudioSource.PlayClipAtPoint(expSound, player.transform.position, volume);
             monkey = 1;
         }

@@ -17,7 +17,7 @@ public class hinder : MonoBehaviour
             // Once ay is loose, the speed is set to addSpeed one time and self-deactivation
             // begins.
             addSpeedtrigger();
-            ((deactivate)GetComponent(typeof(deactivate))).enabled = true;
+            GetComponent<deactivate>().enabled = true;
         }
     }
 
@@ -26,14 +26,14 @@ public class hinder : MonoBehaviour
         bool isKinematic = true;
         // Touching the player while ay is still fixed in place stops the camera; cutting ay first
         // lets the player through.
-        if (ay.GetComponent<Rigidbody>().isKinematic == isKinematic && other.GetComponent<Collider>() == player.GetComponent<Collider>()) ((cameramover)player.GetComponent(typeof(cameramover))).speed = 0;
+        if (ay.GetComponent<Rigidbody>().isKinematic == isKinematic && other.GetComponent<Collider>() == player.GetComponent<Collider>()) player.GetComponent<cameramover>().speed = 0;
     }
 
     public virtual void addSpeedtrigger()
     {
         if (monkey == 0)
         {
-            ((cameramover)player.GetComponent(typeof(cameramover))).speed = addSpeed;
+            player.GetComponent<cameramover>().speed = addSpeed;
             monkey = 1;
         }
     }

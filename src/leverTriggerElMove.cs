@@ -25,7 +25,7 @@ public class leverTriggerElMove : UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        this.volume = UnityEngine.PlayerPrefs.GetFloat("musicVolume", (float)1);
+        this.volume = UnityEngine.PlayerPrefs.GetFloat("musicVolume", 1);
     }
 
     public virtual void Update()
@@ -52,7 +52,7 @@ public class leverTriggerElMove : UnityEngine.MonoBehaviour
             // The impulse is (0.1, 0.1, 0.1) × hitforce; the default 20 gives 2 on each axis.
             this.gameObject.GetComponent<UnityEngine.Rigidbody>().AddForce(new UnityEngine.Vector3(0.1f, 0.1f, 0.1f) * this.hitforce, UnityEngine.ForceMode.Impulse);
             UnityEngine.AudioSource.PlayClipAtPoint(this.clip, this.transform.position, this.volume);
-            ((leverTriggerElevator)this.lever.GetComponent(typeof(leverTriggerElevator))).leverslashed++;
+            this.lever.GetComponent<leverTriggerElevator>().leverslashed++;
         }
     }
 }

@@ -27,7 +27,7 @@ public class leverTriggerElevator : UnityEngine.MonoBehaviour
     {
         if (other.tag == "Player")
         {
-            ((cameramover)this.player.GetComponent(typeof(cameramover))).speed = 0;
+            this.player.GetComponent<cameramover>().speed = 0;
             this.bottom = 1;
         }
     }
@@ -39,8 +39,8 @@ public class leverTriggerElevator : UnityEngine.MonoBehaviour
         if (this.leverslashed >= 1 && this.bottom >= 1)
         {
             this.someDoor.transform.Translate(0, 0, UnityEngine.Time.deltaTime * - 10);
-            ((cameramover)this.player.GetComponent(typeof(cameramover))).up = this.move;
-            ((deactivate)this.GetComponent(typeof(deactivate))).enabled = true;
+            this.player.GetComponent<cameramover>().up = this.move;
+            this.GetComponent<deactivate>().enabled = true;
         }
     }
 }

@@ -22,8 +22,8 @@ public class leverTriggerElevatorBottom : UnityEngine.MonoBehaviour
     {
         if (other.tag == "Player")
         {
-            ((cameramover)this.player.GetComponent(typeof(cameramover))).up = 0;
-            ((cameramover)this.player.GetComponent(typeof(cameramover))).speed = this.speedOfExit;
+            this.player.GetComponent<cameramover>().up = 0;
+            this.player.GetComponent<cameramover>().speed = this.speedOfExit;
         }
     }
 }

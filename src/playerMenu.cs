@@ -141,7 +141,7 @@ public class playerMenu : UnityEngine.MonoBehaviour
                         UnityEngine.MonoBehaviour.print("Unpaused");
                         this.isPaused = false;
                         UnityEngine.Time.timeScale = 1;
-                        ((Sword)this.GetComponent(typeof(Sword))).enabled = true;
+                        this.GetComponent<Sword>().enabled = true;
                         this.musicSlider.SetActive(false);
                     }
                 }
@@ -152,7 +152,7 @@ public class playerMenu : UnityEngine.MonoBehaviour
         {
             this.pauseMenu.SetActive(true);
             this.musicSlider.SetActive(true);
-            ((Sword)this.GetComponent(typeof(Sword))).enabled = false;
+            this.GetComponent<Sword>().enabled = false;
         }
         if (!this.isPaused)
         {
@@ -198,7 +198,7 @@ public class playerMenu : UnityEngine.MonoBehaviour
             UnityEngine.MonoBehaviour.print("Continue");
             UnityEngine.Time.timeScale = 1;
             this.isPaused = false;
-            ((Sword)this.GetComponent(typeof(Sword))).enabled = true;
+            this.GetComponent<Sword>().enabled = true;
             this.musicSlider.SetActive(false);
         }
     }

@@ -26,8 +26,8 @@ public class RockTrigger : MonoBehaviour
         if (col.tag == "Player")
         {
             monkey = 1;
-            ((cameramover)col.GetComponent(typeof(cameramover))).speed = camerSpeed;
-            ((deactivate)GetComponent(typeof(deactivate))).enabled = true;
+            col.GetComponent<cameramover>().speed = camerSpeed;
+            GetComponent<deactivate>().enabled = true;
         }
     }
 }

@@ -76,7 +76,7 @@ public class superScore : UnityEngine.MonoBehaviour
 
     public virtual IEnumerator endObject()
     {
-        yield return new UnityEngine.WaitForSeconds((float)2);
+        yield return new UnityEngine.WaitForSeconds(2);
         UnityEngine.Object.Destroy(this.gameObject);
     }
 }

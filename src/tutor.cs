@@ -35,7 +35,7 @@ public class tutor : MonoBehaviour
 				soundPlayed = 1;
 			}
 			
-			(col.GetComponent(typeof(cameramover))as cameramover).speed = camerSpeed;
+			col.GetComponent<cameramover>().speed = camerSpeed;
 		}
 		
 		
@@ -49,9 +49,9 @@ public class tutor : MonoBehaviour
 		if( objectCut.GetComponent<Rigidbody>().isKinematic==false || objectCut.GetComponent<Collider>().isTrigger==false
 			|| objectCut2.GetComponent<Rigidbody>().isKinematic==false || objectCut2.GetComponent<Collider>().isTrigger==false)
 		{
-			(player.GetComponent(typeof(cameramover))as cameramover).speed = speedcrate;
+			player.GetComponent<cameramover>().speed = speedcrate;
 			Swipe.SetActive(false);
-			(GetComponent(typeof(deactivate))as deactivate).enabled = true;
+			GetComponent<deactivate>().enabled = true;
 		}
 			
 	}

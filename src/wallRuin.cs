@@ -20,7 +20,7 @@ public class wallRuin : UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        this.volume = UnityEngine.PlayerPrefs.GetFloat("musicVolume", (float)1);
+        this.volume = UnityEngine.PlayerPrefs.GetFloat("musicVolume", 1);
     }
 
     public virtual void Update()
@@ -48,7 +48,7 @@ public class wallRuin : UnityEngine.MonoBehaviour
             this.gameObject.GetComponent<UnityEngine.Collider>().isTrigger = false;
             // Each axis gets a random impulse within ±LevelComplete's force, e.g. xForce 5 gives
             // between −5 and 5.
-            this.gameObject.GetComponent<UnityEngine.Rigidbody>().AddForce((float)Random.Range(-LevelComplete.xForce, LevelComplete.xForce), (float)Random.Range(-LevelComplete.yForce, LevelComplete.yForce), (float)Random.Range(-LevelComplete.zForce, LevelComplete.zForce), UnityEngine.ForceMode.Impulse);
+            this.gameObject.GetComponent<UnityEngine.Rigidbody>().AddForce(Random.Range(-LevelComplete.xForce, LevelComplete.xForce), Random.Range(-LevelComplete.yForce, LevelComplete.yForce), Random.Range(-LevelComplete.zForce, LevelComplete.zForce), UnityEngine.ForceMode.Impulse);
             UnityEngine.AudioSource.PlayClipAtPoint(this.boardSound, this.transform.position, this.volume);
         }
     }

@@ -27,7 +27,7 @@ public class wallRuinTop : UnityEngine.MonoBehaviour
     public virtual void Start()
     {
         this.monkey = true;
-        this.volume = UnityEngine.PlayerPrefs.GetFloat("musicVolume", (float)1);
+        this.volume = UnityEngine.PlayerPrefs.GetFloat("musicVolume", 1);
     }
 
     public virtual void Update()
@@ -51,7 +51,7 @@ public class wallRuinTop : UnityEngine.MonoBehaviour
         {
             this.gameObject.GetComponent<UnityEngine.Rigidbody>().isKinematic = false;
             this.gameObject.GetComponent<UnityEngine.Collider>().isTrigger = false;
-            this.gameObject.GetComponent<UnityEngine.Rigidbody>().AddForce((float)Random.Range(-LevelComplete.xForce, LevelComplete.xForce), (float)Random.Range(-LevelComplete.yForce, LevelComplete.yForce), (float)Random.Range(-LevelComplete.zForce, LevelComplete.zForce), UnityEngine.ForceMode.Impulse);
+            this.gameObject.GetComponent<UnityEngine.Rigidbody>().AddForce(Random.Range(-LevelComplete.xForce, LevelComplete.xForce), Random.Range(-LevelComplete.yForce, LevelComplete.yForce), Random.Range(-LevelComplete.zForce, LevelComplete.zForce), UnityEngine.ForceMode.Impulse);
             // Scores 5 only on the first hit; later hits still push it and play the sound.
             if (this.monkey)
             {

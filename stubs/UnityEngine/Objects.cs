@@ -95,7 +95,6 @@ namespace UnityEngine
 		public Transform transform => gameObject.transform;
 		public string tag => gameObject.tag;
 		public T GetComponent<T> () => gameObject.GetComponent<T>();
-		public Component GetComponent (Type type) => gameObject.GetComponent(type);
 		public Component GetComponent (string type) => gameObject.GetComponent(type);
 	}
 
