@@ -57,7 +57,6 @@ public class BodypartCore : MonoBehaviour
             // Colliders turn solid so the freed pieces fall and collide instead of passing
             // through.
             complete.GetComponent<Collider>().isTrigger = false;
-            Quaternion rotBlood = Quaternion.FromToRotation(Vector3.up, new Vector3(0, 0, 0));
             bloodPrefab.SetActive(true);
             // Later slices still replay the physics and sound, but points (93) and the popup are
             // given only once.

@@ -40,7 +40,6 @@ public class BodypartHead : MonoBehaviour
             // Same cutoff trick as the core: hide the head on the body mesh and show this separate
             // piece.
             body.GetComponent<Renderer>().materials[mNumber].SetFloat("_Cutoff", 0.7f);
-            Quaternion rotBlood = Quaternion.FromToRotation(Vector3.up, new Vector3(0, 0, 0));
             bloodPrefab.SetActive(true);
             if (monkey)
             {

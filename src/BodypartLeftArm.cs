@@ -27,18 +27,16 @@ public class BodypartLeftArm : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        bool isKinematic = true;
         if (ch == 1 && other.tag == "ball")
         {
             // A bonus of 70 is given only on the first cut while still kinematic, on top of the 77
             // once-only award below.
-            if (gameObject.GetComponent<Rigidbody>().isKinematic == isKinematic) playerMenu.myScore += 70;
+            if (gameObject.GetComponent<Rigidbody>().isKinematic) playerMenu.myScore += 70;
             gameObject.GetComponent<Rigidbody>().isKinematic = false;
             gameObject.GetComponent<Collider>().isTrigger = false;
             gameObject.GetComponent<Renderer>().enabled = true;
             body.GetComponent<Renderer>().materials[mNumber].SetFloat("_Cutoff", 0.7f);
             gameObject.GetComponent<Rigidbody>().AddForce(Random.Range(- LevelComplete.xForce, LevelComplete.xForce), Random.Range(- LevelComplete.yForce, LevelComplete.yForce), Random.Range(- LevelComplete.zForce, LevelComplete.zForce), ForceMode.Impulse);
-            Quaternion rotBlood = Quaternion.FromToRotation(Vector3.up, new Vector3(0, 0, 0));
             bloodPrefab.SetActive(true);
             // monkey is set after the check, so the 77 points and popup are given once per arm.
             if (monkey == 0)

@@ -35,7 +35,6 @@ public class BodypartRightArm : MonoBehaviour
             gameObject.GetComponent<Renderer>().enabled = true;
             body.GetComponent<Renderer>().materials[mNumber].SetFloat("_Cutoff", 0.7f);
             gameObject.GetComponent<Rigidbody>().AddForce(Random.Range(- LevelComplete.xForce, LevelComplete.xForce), Random.Range(- LevelComplete.yForce, LevelComplete.yForce), Random.Range(- LevelComplete.zForce, LevelComplete.zForce), ForceMode.Impulse);
-            Quaternion rotBlood = Quaternion.FromToRotation(Vector3.up, new Vector3(0, 0, 0));
             bloodPrefab.SetActive(true);
             GetComponent<AudioSource>().Play();
             if (monkey == 0)

@@ -16,10 +16,9 @@ public class headlessForSecond : MonoBehaviour
 
     public virtual IEnumerator Headless()
     {
-        bool isVisible = true;
         // Only counts while a camera sees the renderer; offscreen objects are never hidden this
         // way.
-        if (gameObject.GetComponent<Renderer>().isVisible == isVisible)
+        if (gameObject.GetComponent<Renderer>().isVisible)
         {
             yield return new WaitForSeconds(1);
             gameObject.SetActive(false);

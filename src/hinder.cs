@@ -23,10 +23,9 @@ public class hinder : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        bool isKinematic = true;
         // Touching the player while ay is still fixed in place stops the camera; cutting ay first
         // lets the player through.
-        if (ay.GetComponent<Rigidbody>().isKinematic == isKinematic && other.GetComponent<Collider>() == player.GetComponent<Collider>()) player.GetComponent<cameramover>().speed = 0;
+        if (ay.GetComponent<Rigidbody>().isKinematic && other.GetComponent<Collider>() == player.GetComponent<Collider>()) player.GetComponent<cameramover>().speed = 0;
     }
 
     public virtual void addSpeedtrigger()

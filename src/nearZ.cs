@@ -65,8 +65,6 @@ public class nearZ : MonoBehaviour
 			                                              Random.Range (-LevelComplete.yForce, LevelComplete.yForce),
 			                                              Random.Range (-LevelComplete.zForce, LevelComplete.zForce), 
 			                                              ForceMode.Impulse);
-			
-			Quaternion rotz = Quaternion.FromToRotation(Vector3.up, new Vector3(0,0,0));
 		}
 	}
 }

@@ -87,14 +87,13 @@ public class playerMenu : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        bool trueValue = true;
         if (!(this.Timer > 0))
         {
             this.timeclip.SetActive(false);
         }
         // The last step can take Timer slightly below 0, e.g. 0.01 − 0.02 = −0.01. RoundToInt
         // still shows 0.
-        if (this.IncreaseTime == trueValue && !(this.Timer <= 0))
+        if (this.IncreaseTime && !(this.Timer <= 0))
         {
             this.Timer -= UnityEngine.Time.deltaTime;
         }
@@ -148,7 +147,7 @@ public class playerMenu : UnityEngine.MonoBehaviour
             }
         }
         // Sword is disabled while paused; unpausing by key or ContinueButton enables it again.
-        if (this.isPaused == trueValue)
+        if (this.isPaused)
         {
             this.pauseMenu.SetActive(true);
             this.musicSlider.SetActive(true);
