@@ -10,10 +10,6 @@ public class FollowTransform : UnityEngine.MonoBehaviour
 
     private UnityEngine.Transform thisTransform;
 
-    public FollowTransform()
-    {
-    }
-
     /// <summary>
     /// Start runs before the first Update, so the cached Transform is set in time. targetTransform
     /// must be assigned.

@@ -19,10 +19,6 @@ public class leverTriggerElevator : UnityEngine.MonoBehaviour
 
     public UnityEngine.GameObject someDoor;
 
-    public leverTriggerElevator()
-    {
-    }
-
     public virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
         if (other.tag == "Player")

@@ -8,10 +8,6 @@ public class menuButtoncode : UnityEngine.MonoBehaviour
 
     public UnityEngine.GameObject loadingG;
 
-    public menuButtoncode()
-    {
-    }
-
     /// <summary>
     /// Update turns on loadingG once this flag is set. Scene 0 is the first in build order.
     /// </summary>

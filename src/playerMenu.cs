@@ -70,10 +70,6 @@ public class playerMenu : UnityEngine.MonoBehaviour
         this.IncreaseTime = true;
     }
 
-    static playerMenu()
-    {
-    }
-
     /// <summary>
     /// The statics keep their values across scene loads, so each level starts from zero here.
     /// </summary>

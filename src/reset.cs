@@ -7,7 +7,4 @@ using Boo.Lang.Runtime;
 [Serializable]
 public class reset : UnityEngine.MonoBehaviour
 {
-    public reset()
-    {
-    }
 }

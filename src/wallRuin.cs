@@ -14,10 +14,6 @@ public class wallRuin : UnityEngine.MonoBehaviour
 
     public float volume;
 
-    public wallRuin()
-    {
-    }
-
     public virtual void Start()
     {
         this.volume = UnityEngine.PlayerPrefs.GetFloat("musicVolume", 1);

@@ -20,10 +20,6 @@ public class wallRuinTop : UnityEngine.MonoBehaviour
 
     public float volume;
 
-    public wallRuinTop()
-    {
-    }
-
     public virtual void Start()
     {
         this.monkey = true;
