@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Plain Inspector data; both corners default to zero, giving an empty range until set.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang;
 
 [System.Serializable]
 public class cameramover : MonoBehaviour

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Has no fields or callbacks, so adding it changes nothing at runtime.

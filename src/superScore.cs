@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// A piece that awards 95 points once after it tips past 180 degrees, then removes itself.

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using Random = UnityEngine.Random;
 
 [Serializable]
