@@ -49,13 +49,13 @@ public class superScore : UnityEngine.MonoBehaviour
         this.turned.x += UnityEngine.Mathf.DeltaAngle(this.lastAngles.x, angles.x);
         this.turned.z += UnityEngine.Mathf.DeltaAngle(this.lastAngles.z, angles.z);
         this.lastAngles = angles;
-        if (!(this.turned.x >= 180))
+        if (!(this.turned.x >= this.spin))
         {
-            if (!(this.turned.x < -180))
+            if (!(this.turned.x < -this.spin))
             {
-                if (!(this.turned.z >= 180))
+                if (!(this.turned.z >= this.spin))
                 {
-                    if (this.turned.z >= -180)
+                    if (this.turned.z >= -this.spin)
                     {
                         return;
                     }
